@@ -83,6 +83,15 @@ namespace 谷歌权重批量查询工具
         private const int CS_DROPSHADOW = 0x20000;
         public zhuaqushuchu zhuaqu;
 
+        public Form2()
+        {
+            Load += Form2_Load;
+            FormClosing += Form2_FormClosing;
+            TaskMux = new Mutex();
+            allurls = new Collection();
+            InitializeComponent();
+        }
+
         [DebuggerStepThrough()]
         private void InitializeComponent()
         {
