@@ -89,6 +89,7 @@ namespace 谷歌权重批量查询工具
             FormClosing += Form2_FormClosing;
             TaskMux = new Mutex();
             allurls = new Collection();
+            zhuaqu = shuchu;
             InitializeComponent();
         }
 
@@ -849,7 +850,7 @@ namespace 谷歌权重批量查询工具
             nn = 0;
             // This is called before any worker starts, so the cookies set by the checker page are
             // already in Module1.Cookies when the first lookup is posted.
-            getcokie("http://www.prepostseo.com/moz-rank-checker");
+            getcokie(Module1.checksite + "/moz-rank-checker");
             
             var loopTo = checked(ListView1.Items.Count - 1);
             for (int i = 0; i <= loopTo; i++)
@@ -904,7 +905,7 @@ namespace 谷歌权重批量查询工具
                     // address. An address containing '|' would be cut short at that character.
                     dastr2 = Strings.Split(geturl(),"|");
 
-                    string htm = Conversions.ToString(Module1.senddata("url=" + dastr2[1],"https://www.prepostseo.com/ajax/checkAuthority","http://www.prepostseo.com/moz-rank-checker"));
+                    string htm = Conversions.ToString(Module1.senddata("url=" + dastr2[1], Module1.checksite + "/ajax/checkAuthority", Module1.checksite + "/moz-rank-checker"));
                     // The response is expected to contain domain_auth, then page_auth, then
                     // m_rank, in that order. If nothing matches, matches[0] throws and the entry
                     // is dropped. That row then keeps its "正在检测" status.
@@ -924,6 +925,31 @@ namespace 谷歌权重批量查询工具
                 {
                     Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
                     Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 把查询结果写回列表：id 为网址，str 为 "DA|PA|"，YesOrNo 为 False 时只写状态"检测失败"
+        /// </summary>
+        public void shuchu(string id, string str, bool YesOrNo)
+        {
+            var loopTo = checked(ListView1.Items.Count - 1);
+            for (int i = 0; i <= loopTo; i++)
+            {
+                if ((ListView1.Items[i].SubItems[1].Text == id))
+                {
+                    if (YesOrNo)
+                    {
+                        string[] arr = Strings.Split(str, "|");
+                        ListView1.Items[i].SubItems[2].Text = arr[0];
+                        ListView1.Items[i].SubItems[3].Text = arr[1];
+                        ListView1.Items[i].SubItems[4].Text = "检测完成";
+                    }
+                    else
+                    {
+                        ListView1.Items[i].SubItems[4].Text = "检测失败";
+                    }
                 }
             }
         }

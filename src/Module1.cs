@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -17,6 +18,10 @@ namespace 谷歌权重批量查询工具
         /// getcokie 与 senddata 共用的 Cookie
         /// </summary>
         public static CookieContainer Cookies = new CookieContainer();
+        /// <summary>
+        /// 查询网站的地址，取自 App.config 的 checksite
+        /// </summary>
+        public static string checksite = ConfigurationManager.AppSettings["checksite"];
 
         /// <summary>
         /// 以 POST 提交 data，请求设置与 getcokie 相同，返回网页内容
