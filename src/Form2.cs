@@ -821,7 +821,16 @@ namespace 谷歌权重批量查询工具
         private void PictureBox3_Click(object sender, EventArgs e)
         {
             // The one-second pause lets the launched browser start before the process ends.
-            Process.Start("http://www.softstudio.example/softcenter_yewu.php");
+            // Where the page can't be opened (Mono opens no URL), the program still ends.
+            try
+            {
+                Process.Start("http://www.softstudio.example/softcenter_yewu.php");
+            }
+            catch (Exception ex)
+            {
+                Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+                Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+            }
             System.Threading.Thread.Sleep(1000);
             Microsoft.VisualBasic.CompilerServices.ProjectData.EndApp();
         }

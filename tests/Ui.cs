@@ -25,7 +25,15 @@ public sealed class Ui : IDisposable
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Visible).ToList())
             {
                 Answered.Add(dialog.Text);
-                dialog.Close();
+                var open = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+                if (open != null && FileToOpen != null)
+                {
+                    // The file name box is the one empty ComboBox; "Files of type" shows the filter.
+                    dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = FileToOpen;
+                    open.PerformClick();
+                }
+                else
+                    dialog.Close();
             }
         };
         answerer.Start();
