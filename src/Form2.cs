@@ -650,6 +650,7 @@ namespace 谷歌权重批量查询工具
             OpenFileDialog1.Filter = "网址列表|*.TXT";
             if (OpenFileDialog1.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
+                try
                 {
                     int n = 0;
                     // The file is split on CRLF only. A file with bare LF line endings becomes one
@@ -674,8 +675,12 @@ namespace 谷歌权重批量查询工具
 
                     Interaction.MsgBox("已导入成功"+Conversions.ToString(n)+"条", MsgBoxStyle.OkOnly,"提示");
                 }
-                // This reads the VB project error state, not an exception. Nothing thrown above is
-                // caught here.
+                catch (Exception ex)
+                {
+                    Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+                }
+                // This reads the VB project error state, which the catch above sets when the file
+                // can't be read.
                 if ((Information.Err().Number != 0))
                     Interaction.MsgBox("导入格式错误", MsgBoxStyle.OkOnly, "提示");
             }
@@ -881,8 +886,8 @@ namespace 谷歌权重批量查询工具
                 allxc[i] = new System.Threading.Thread(getdapa);
                 allxc[i].Start();
                 // xiancs counts live workers. It rises once per start and falls once per exit in
-                // getdapa, or once per thread in Button3_Click.
-                xiancs = checked(xiancs + 1);
+                // getdapa, or once per aborted thread in Button3_Click.
+                System.Threading.Interlocked.Increment(ref xiancs);
                 // Starts are staggered by 100 ms, so the workers do not all send their first
                 // request at the same moment.
                 System.Threading.Thread.Sleep(100);
@@ -894,7 +899,7 @@ namespace 谷歌权重批量查询工具
         public void getdapa() 
         {
             string url2;
-            string[] dastr2;
+            string[] dastr2 = null;
             string danow = "";
             url2 = "";
             while (true) 
@@ -907,7 +912,7 @@ namespace 谷歌权重批量查询工具
                     // and the next pass exits here.
                     if (!(allurls.Count > 0))
                     {
-                        xiancs = checked(xiancs - 1);
+                        System.Threading.Interlocked.Decrement(ref xiancs);
                         break;
                     }
                     // Queue entries have the form "row number|address", so element 1 is the
@@ -916,8 +921,8 @@ namespace 谷歌权重批量查询工具
 
                     string htm = Conversions.ToString(Module1.senddata("url=" + dastr2[1], Module1.checksite + "/ajax/checkAuthority", Module1.checksite + "/moz-rank-checker"));
                     // The response is expected to contain domain_auth, then page_auth, then
-                    // m_rank, in that order. If nothing matches, matches[0] throws and the entry
-                    // is dropped. That row then keeps its "正在检测" status.
+                    // m_rank, in that order. If nothing matches, matches[0] throws and the catch
+                    // marks that row "检测失败", as it does when the post fails.
                     System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("domain_auth\":\"(?<nurl>[^\"]*)\",\"page_auth\":\"(?<href>[^\"]*)\",\"m_rank");
                     MatchCollection matches = reg.Matches(htm);
                     danow = Strings.Replace(matches[0].Groups["nurl"].Value, "</div>", "");
@@ -933,6 +938,8 @@ namespace 谷歌权重批量查询工具
                 catch (Exception ex)
                 {
                     Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
+                    if (dastr2 != null && dastr2.Length > 1 && !(ex is System.Threading.ThreadAbortException))
+                        Invoke(zhuaqu, new object[] { dastr2[1], "", false });
                     Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                 }
             }
@@ -991,8 +998,9 @@ namespace 谷歌权重批量查询工具
 
 
         /// <summary>
-        /// Lowers xiancs once for every started thread, whether it is still running or has already
-        /// finished. This lets the count reach zero or below, so Timer1_Tick can reset the buttons.
+        /// Aborts each thread that is still running and lowers xiancs once for it. A finished thread
+        /// has already lowered it in getdapa. The count reaches zero, so Timer1_Tick can reset the
+        /// buttons.
         /// </summary>
         private void Button3_Click(object sender, EventArgs e)
         {
@@ -1006,11 +1014,7 @@ namespace 谷歌权重批量查询工具
                         if (((System.Threading.Thread)(allxc[a])).IsAlive)
                         {
                             ((System.Threading.Thread)(allxc[a])).Abort();
-                            xiancs = checked( xiancs-1);
-                        }
-                        else
-                        {
-                            xiancs = checked(xiancs - 1);
+                            System.Threading.Interlocked.Decrement(ref xiancs);
                         }
                     }
                 }
@@ -1026,8 +1030,6 @@ namespace 谷歌权重批量查询工具
 
         private void Timer1_Tick(object sender, EventArgs e)
         {
-            // The comparison is <= rather than ==, because stopping by hand can push the count
-            // below zero.
             if ((xiancs <= 0))
             {
                 Timer1.Enabled = false;

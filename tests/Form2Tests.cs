@@ -24,7 +24,7 @@ public class Form2Tests
     }
 
     [Fact]
-    public void ImportMakesARowPerNonBlankLineAndACancelLeavesTheListEmpty()
+    public void ImportMakesARowPerNonBlankLineAndACancelOrALockedFileLeavesTheListEmpty()
     {
         using (var ui = new Ui())
         {
@@ -42,6 +42,16 @@ public class Form2Tests
             ui.Form.Button1.PerformClick();
             Assert.Empty(ui.Form.ListView1.Items);
             Assert.Equal(5, ui.Form.ListView1.Columns.Count);
+
+            string file = Path.Combine(Path.GetTempPath(), "网址.txt");
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                ui.FileToOpen = file;
+                ui.Answered.Clear();
+                ui.Form.Button1.PerformClick();
+            }
+            Assert.Equal(new[] { "Open", "提示" }, ui.Answered);
+            Assert.Empty(ui.Form.ListView1.Items);
         }
     }
 

@@ -37,7 +37,7 @@ public class LookupTests : IDisposable
     }
 
     [Fact]
-    public void FillsEachValidRowAndLeavesTheRejectedOne()
+    public void FillsEachValidRowAndMarksTheRejectedOneFailed()
     {
         using (var ui = new Ui())
         {
@@ -49,7 +49,7 @@ public class LookupTests : IDisposable
             Assert.True(ui.Form.Button2.Enabled);
             Assert.Equal(new[] { Score("a.example"), "--", Score("b.example") }, ui.Column(2));
             Assert.Equal(new[] { Score("http://a.example/page"), "--", Score("b.example") }, ui.Column(3));
-            Assert.Equal(new[] { "检测完成", "正在检测", "检测完成" }, ui.Column(4));
+            Assert.Equal(new[] { "检测完成", "检测失败", "检测完成" }, ui.Column(4));
         }
     }
 
@@ -71,6 +71,23 @@ public class LookupTests : IDisposable
             Assert.False(ui.Form.Button3.Enabled);
             Assert.Equal(filled, ui.Column(4).Count(s => s == "检测完成"));
             Assert.Equal("正在检测", ui.Column(4).Last());
+        }
+    }
+
+    [Fact]
+    public void AStopAfterTheWorkersEndedLetsTheNextRunFinish()
+    {
+        using (var ui = new Ui())
+        {
+            ui.Form.Button2.PerformClick();
+            ui.Form.Button3.PerformClick();
+            Ui.Pump(() => ui.Answered.Contains("提示"), 30);
+            ui.AddRows(Enumerable.Range(0, 20).Select(i => "http://site" + i + ".example/").ToArray());
+            ui.Answered.Clear();
+            ui.Form.Button2.PerformClick();
+            Ui.Pump(() => ui.Answered.Contains("提示"), 30);
+
+            Assert.All(ui.Column(4), s => Assert.Equal("检测完成", s));
         }
     }
 }
