@@ -782,7 +782,7 @@ namespace 谷歌权重批量查询工具
         /// request's CookieContainer is Module1.Cookies, which collects any cookies the server
         /// sets.
         /// </summary>
-        public void getcokie(object url) 
+        public void getcookie(object url) 
         {
             string result;
             HttpWebRequest request = (HttpWebRequest)(HttpWebRequest.Create(new System.Uri(Conversions.ToString(url))));
@@ -864,7 +864,7 @@ namespace 谷歌权重批量查询工具
             nn = 0;
             // This is called before any worker starts, so the cookies set by the checker page are
             // already in Module1.Cookies when the first lookup is posted.
-            getcokie(Module1.checksite + "/moz-rank-checker");
+            getcookie(Module1.checksite + "/moz-rank-checker");
             
             var loopTo = checked(ListView1.Items.Count - 1);
             for (int i = 0; i <= loopTo; i++)

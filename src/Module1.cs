@@ -15,7 +15,7 @@ namespace 谷歌权重批量查询工具
         /// </summary>
         public static string uname = Environment.UserName;
         /// <summary>
-        /// getcokie 与 senddata 共用的 Cookie
+        /// getcookie 与 senddata 共用的 Cookie
         /// </summary>
         public static CookieContainer Cookies = new CookieContainer();
         /// <summary>
@@ -24,7 +24,7 @@ namespace 谷歌权重批量查询工具
         public static string checksite = ConfigurationManager.AppSettings["checksite"];
 
         /// <summary>
-        /// 以 POST 提交 data，请求设置与 getcokie 相同，返回网页内容
+        /// 以 POST 提交 data，请求设置与 getcookie 相同，返回网页内容
         /// </summary>
         public static string senddata(string data, string url, string referer)
         {
