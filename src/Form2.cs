@@ -898,10 +898,10 @@ namespace 谷歌权重批量查询工具
 
         public void getdapa() 
         {
-            string url2;
+            string panow;
             string[] dastr2 = null;
             string danow = "";
-            url2 = "";
+            panow = "";
             while (true) 
             {
                 try
@@ -923,16 +923,16 @@ namespace 谷歌权重批量查询工具
                     // The response is expected to contain domain_auth, then page_auth, then
                     // m_rank, in that order. If nothing matches, matches[0] throws and the catch
                     // marks that row "检测失败", as it does when the post fails.
-                    System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("domain_auth\":\"(?<nurl>[^\"]*)\",\"page_auth\":\"(?<href>[^\"]*)\",\"m_rank");
+                    System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex("domain_auth\":\"(?<da>[^\"]*)\",\"page_auth\":\"(?<pa>[^\"]*)\",\"m_rank");
                     MatchCollection matches = reg.Matches(htm);
-                    danow = Strings.Replace(matches[0].Groups["nurl"].Value, "</div>", "");
-                    url2 = matches[0].Groups["href"].Value;
+                    danow = Strings.Replace(matches[0].Groups["da"].Value, "</div>", "");
+                    panow = matches[0].Groups["pa"].Value;
 
                     // The delegate is marshalled to the UI thread, because list rows must only be
                     // touched there. The payload has the form "DA|PA|", for example "45|38|".
-                    Invoke(zhuaqu, new object[] { dastr2[1], (danow + "|" + url2) + "|", true });
+                    Invoke(zhuaqu, new object[] { dastr2[1], (danow + "|" + panow) + "|", true });
                     danow = "";
-                    url2 = "";
+                    panow = "";
                     System.Threading.Thread.Sleep(300);
                 }
                 catch (Exception ex)
