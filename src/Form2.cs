@@ -660,7 +660,7 @@ namespace 谷歌权重批量查询工具
                     var loopTo = Information.UBound(arr, 1);
                     for (int num1 = 0; num1 <= loopTo; num1++)
                     {
-                        if ((Strings.Trim(Conversions.ToString(arr[num1])) != ""))
+                        if ((Strings.Trim(arr[num1]) != ""))
                         {
                             // The row number is the line's index in the file. Skipped blank lines
                             // therefore leave gaps, so "a", "", "b" gives rows 0 and 2.
@@ -668,7 +668,7 @@ namespace 谷歌权重批量查询工具
                             // The sub-items are added in column order: address, DA, PA, status.
                             // Code elsewhere reads them by index, with 1 as the address and 4 as
                             // the status.
-                            lvi.SubItems.AddRange(new string[] { Conversions.ToString(arr[num1]), "--", "--", "尚未检测" });
+                            lvi.SubItems.AddRange(new string[] { arr[num1], "--", "--", "尚未检测" });
                             n = checked(n + 1);
                         }
                     }
@@ -784,7 +784,6 @@ namespace 谷歌权重批量查询工具
         /// </summary>
         public void getcookie(object url) 
         {
-            string result;
             HttpWebRequest request = (HttpWebRequest)(HttpWebRequest.Create(new System.Uri(Conversions.ToString(url))));
             // 30000*10 ms gives a timeout of 300 seconds, or five minutes.
             request.Timeout = 30000*10;
@@ -801,7 +800,7 @@ namespace 谷歌权重批量查询工具
             response.Cookies = Module1.Cookies.GetCookies(request.RequestUri);
             streams = response.GetResponseStream();
             StreamReader reader = new StreamReader(streams,Encoding.GetEncoding("utf-8"));
-            result = reader.ReadToEnd();
+            reader.ReadToEnd();
             request.Abort(); 
             reader.Close();
             streams.Close();
@@ -919,7 +918,7 @@ namespace 谷歌权重批量查询工具
                     // address. An address containing '|' would be cut short at that character.
                     dastr2 = Strings.Split(geturl(),"|");
 
-                    string htm = Conversions.ToString(Module1.senddata("url=" + dastr2[1], Module1.checksite + "/ajax/checkAuthority", Module1.checksite + "/moz-rank-checker"));
+                    string htm = Module1.senddata("url=" + dastr2[1], Module1.checksite + "/ajax/checkAuthority", Module1.checksite + "/moz-rank-checker");
                     // The response is expected to contain domain_auth, then page_auth, then
                     // m_rank, in that order. If nothing matches, matches[0] throws and the catch
                     // marks that row "检测失败", as it does when the post fails.
@@ -1011,9 +1010,9 @@ namespace 谷歌权重批量查询工具
                     var loopTo = nn;
                     for (a = 1; a <= loopTo; a++)
                     {
-                        if (((System.Threading.Thread)(allxc[a])).IsAlive)
+                        if (allxc[a].IsAlive)
                         {
-                            ((System.Threading.Thread)(allxc[a])).Abort();
+                            allxc[a].Abort();
                             System.Threading.Interlocked.Decrement(ref xiancs);
                         }
                     }
